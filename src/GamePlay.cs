@@ -149,7 +149,7 @@ public class GamePlay : MonoBehaviour {
 					playfield[i, j] = '%';
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '@') {
-					GameObject p = Instantiate(player, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject p = (Instantiate(player, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as Transform).gameObject;
 					GameObject e = Instantiate(empty, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
 					p.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					_arrayOfShapes[i, j] = e;
@@ -158,7 +158,7 @@ public class GamePlay : MonoBehaviour {
 					playfield[i, j] = '@';
 					RunBreathSequence(p.transform, 1, UnityEngine.Random.Range(1f,2f));
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '+') {
-					GameObject p = Instantiate(player, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject p = (Instantiate(player, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as Transform).gameObject;
 					GameObject t = Instantiate(target, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
 					p.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					t.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
@@ -535,6 +535,45 @@ public class GamePlay : MonoBehaviour {
 		TextMesh level_moves = (TextMesh)txtMoves.GetComponentInChildren(typeof(TextMesh));
 		moves++;
 		level_moves.text = "Moves:" + moves.ToString();
+	}
+
+	/// <summary>
+	/// Undo does nothing on an empty history. A move or push sends the pieces back and restores the
+	/// saved cells; a blast rebuilds the wall and gives the bomb back.
+	/// </summary>
+	public void doUndo() {
+		if(Undo.Count > 0) {
+			UndoAction lastAction = Undo.Pop();
+			if(lastAction.type == ActionType.MOVEMENT) {
+				GameObject t2 = _arrayOfShapes[lastAction.x_player, lastAction.y_player];
+				lastAction.player.go.rigidbody2D.DOMove(new Vector2(t2.transform.position.x, t2.transform.position.y), 1, false);
+				Selector.rigidbody2D.DOMove(new Vector2(t2.transform.position.x, t2.transform.position.y), 1, false);
+				if(lastAction.item == null) {
+					playfield[lastAction.player.x, lastAction.player.y] = lastAction.next;
+					playfield[lastAction.x_player, lastAction.y_player] = lastAction.c_player;
+				} else {
+					GameObject t1 = _arrayOfShapes[lastAction.x_item, lastAction.y_item];
+					lastAction.item.go.rigidbody2D.DOMove(new Vector2(t1.transform.position.x, t1.transform.position.y), 1, false);
+					// The player stands on the crate's old cell, so c_item is written there last.
+					playfield[lastAction.item.x, lastAction.item.y] = lastAction.next;
+					playfield[lastAction.x_player, lastAction.y_player] = lastAction.c_player;
+					playfield[lastAction.x_item, lastAction.y_item] = lastAction.c_item;
+					lastAction.item.x = lastAction.x_item;
+					lastAction.item.y = lastAction.y_item;
+				}
+				lastAction.player.x = lastAction.x_player;
+				lastAction.player.y = lastAction.y_player;
+			} else {
+				GameObject cell = _arrayOfShapes[lastAction.x_player, lastAction.y_player];
+				GameObject sprite = Instantiate(block, new Vector3(cell.transform.position.x, cell.transform.position.y, 0), transform.rotation) as GameObject;
+				sprite.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 1);
+				Destroy(cell);
+				_arrayOfShapes[lastAction.x_player, lastAction.y_player] = sprite;
+				playfield[lastAction.x_player, lastAction.y_player] = '#';
+				bomb_number++;
+				UpdateBombNumber();
+			}
+		}
 	}
 
 	/// <summary>

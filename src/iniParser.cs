@@ -151,9 +151,9 @@ public class iniParser
         {
           if(b != -1)
           {
-            // Comment text starts one character after "//", so "a=1 //x" stores "/x" as the
-            // comment.
-            Set(line.Substring(0, a), line.Substring(a+1, b-(a+1)), line.Substring(b+1));
+            // save writes "key=value //comment": the value ends before the space, the comment
+            // starts after "//".
+            Set(line.Substring(0, a), line.Substring(a+1, b-(a+1)).TrimEnd(), line.Substring(b+2));
           }
           else Set(line.Substring(0, a), line.Substring(a+1));
         }
