@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -9,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public class Host
 {
-	string scene;
+	GameObject camera;
 
 	public Host()
 	{
@@ -24,19 +25,21 @@ public class Host
 	{
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string command = words.Length == 0 ? "" : words[0];
+		int x = 0, y = 0;
+		float seconds;
 		if (command == "tap" && words.Length == 2)
 			Tap(Find(words[1]));
 		else if (command == "swipe" && words.Length == 2)
 			Swipe(words[1]);
-		else if (command == "drag" && words.Length == 4)
-			Drag(Find(words[1]), int.Parse(words[2]), int.Parse(words[3]));
+		else if (command == "drag" && words.Length == 4 && int.TryParse(words[2], out x) && int.TryParse(words[3], out y))
+			Drag(Find(words[1]), x, y);
 		else if (line.Trim() == "key escape")
 		{
 			Engine.PressKey(KeyCode.Escape);
 			Frames(1);
 		}
-		else if (command == "wait" && words.Length == 2)
-			Frames((int)Math.Round(float.Parse(words[1]) / Engine.deltaTime));
+		else if (command == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+			Frames((int)Math.Round(seconds / Engine.deltaTime));
 		else if (line.Trim() == "show")
 			Console.Write(Show());
 		else if (command != "")
@@ -51,8 +54,7 @@ public class Host
 	{
 		GameObject found = Engine.Objects.FirstOrDefault(go => go.name == name)
 			?? Engine.Objects.FirstOrDefault(go => go.name == name + "(Clone)")
-			?? Engine.Objects.FirstOrDefault(go => go.GetComponent<Level>() != null || go.name == "LevelLocked(Clone)"
-				? ((TextMesh)go.GetComponentInChildren(typeof(TextMesh))).text == name : false);
+			?? Engine.Objects.FirstOrDefault(go => go.name.StartsWith("Level") && ((TextMesh)go.GetComponentInChildren(typeof(TextMesh))).text == name);
 		if (found == null)
 			Console.WriteLine("nothing named " + name);
 		return found;
@@ -152,9 +154,13 @@ public class Host
 		}
 	}
 
+	/// <summary>Each scene has its own "Main Camera": a new one means a scene was loaded.</summary>
 	void Report()
 	{
-		if (Application.loadedLevelName != scene)
-			Console.WriteLine("[scene " + (scene = Application.loadedLevelName) + "]");
+		if (GameObject.Find("Main Camera") != camera)
+		{
+			camera = GameObject.Find("Main Camera");
+			Console.WriteLine("[scene " + Application.loadedLevelName + "]");
+		}
 	}
 }
