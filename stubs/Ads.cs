@@ -10,10 +10,7 @@ namespace GoogleMobileAds.Api
 
 	public enum AdPosition { Top }
 
-	public class AdFailedToLoadEventArgs : EventArgs
-	{
-		public string Message;
-	}
+	public class AdFailedToLoadEventArgs : EventArgs { }
 
 	public class AdRequest
 	{
@@ -70,8 +67,7 @@ namespace GoogleMobileAds.Api
 
 namespace GoogleMobileAds.Common
 {
-	/// <summary>The plug-in's shared part; the game uses none of its members.</summary>
-	public static class Utils { }
+	// The plug-in's shared part: the game imports it and calls none of its members.
 }
 
 namespace StartApp

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public static Vector2 operator *(Vector2 v, float f) { return new Vector2(v.x * f, v.y * f); }
-		public override string ToString() { return "(" + x + ", " + y + ")"; }
 	}
 
 	public struct Vector3
@@ -41,7 +40,6 @@ namespace UnityEngine
 			Vector3 d = a - b;
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
@@ -96,7 +94,6 @@ namespace UnityEngine
 	public struct RaycastHit2D
 	{
 		public Collider2D collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public enum KeyCode { Escape = 27 }
@@ -280,7 +277,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return download.IsCompleted; } }
 		public string text { get { return download.Result; } }
 	}
 
@@ -410,7 +406,6 @@ namespace UnityEngine
 	{
 		public static int frameCount { get; internal set; }
 		public static float time { get; internal set; }
-		public static float deltaTime { get { return Engine.deltaTime; } }
 	}
 
 	public static class Random
