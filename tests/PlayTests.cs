@@ -47,6 +47,7 @@ public class PlayTests
 	[InlineData(44, "swipe left")]
 	[InlineData(44, "swipe down")]
 	[InlineData(18, "swipe up,swipe right,swipe down,swipe right,swipe up")]
+	[InlineData(51, "tap BombButton,drag bomb 5 2,swipe down,swipe left,swipe left,swipe left,swipe up,swipe right")]
 	public void AWallAHardWallOrASecondCrateBlocksTheMove(int number, string swipes)
 	{
 		string[] moves = swipes.Split(',');
