@@ -36,6 +36,16 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void Level75GivesABombForEachOfItsTwoHintWallsAndIsWonThroughThem()
+	{
+		Run run = Run.Level(75).Do("tap BombButton", "drag bomb 8 5", "tap BombButton", "drag bomb 5 7");
+		run.Do(("left up up right right right right down down right left up up right right down down down right right up left down left " +
+			"down up up left left up up right right down down down up left left up up left left left left down down right right right " +
+			"right right left up up right right down down").Split(' ').Select(way => "swipe " + way).ToArray());
+		Assert.Equal("win", run.Do("wait 1.5").Scene);
+	}
+
+	[Fact]
 	public void OneCrateOnATargetIsNoWinWhileAnotherTargetIsFree()
 	{
 		Run run = Run.Level(18).Do("swipe right", "swipe right", "swipe up", "swipe up", "wait 1.5");
