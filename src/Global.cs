@@ -217,7 +217,7 @@ public class Global
             }
             else
             {
-                interstitial.Destroy();
+                ((InterstitialAd)sender).Destroy();
                 CreateAndLoadInterstitial();
             }
         };
