@@ -996,6 +996,7 @@ public class GamePlay : MonoBehaviour {
 		{
 			Destroy(go);
 		}
+		_currentParticleEffets.Clear();
 
 		
 		// add new effects

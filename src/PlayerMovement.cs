@@ -26,7 +26,6 @@ class PlayerMovement : MonoBehaviour
 	}
 	void OnMouseUp()
 	{
-			if (Global.getInstace.isActiveBomb == false)
 				dragging = false;
 	}
 	// Update is called once per frame
