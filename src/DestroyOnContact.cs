@@ -8,7 +8,7 @@ public class DestroyOnContact : MonoBehaviour
 	{
 		//find plScript
 		GameObject plObj = GameObject.Find("Main Camera");
-		plScript = plObj.GetComponent<GamePlay>() as GamePlay;
+		plScript = plObj.GetComponent<GamePlay>();
 	}
 
 	//detect trigger collider 2D

@@ -22,7 +22,7 @@ class DragAndDrop : MonoBehaviour
 	{
 		//find plScript
 		GameObject plObj = GameObject.Find("Main Camera");
-		plScript = plObj.GetComponent<GamePlay>() as GamePlay;
+		plScript = plObj.GetComponent<GamePlay>();
 	}
 
 	//check condition when we down mouse

@@ -129,13 +129,13 @@ public class GamePlay : MonoBehaviour {
 		for (int i = 0; i <= gridNum-1; i++) {
 			for (int j = 0; j <= gridNum-1; j++) {
 				if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '#') {
-					GameObject sprite = Instantiate(block, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject sprite = Instantiate(block, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					sprite.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 1);
 					_arrayOfShapes[i, j] = sprite;
 					playfield[i, j] = '#';
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '!') {
-					GameObject sprite2 = Instantiate(block, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject sprite2 = Instantiate(block, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					sprite2.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 1);
 					_arrayOfShapes[i, j] = sprite2;
 					playfield[i, j] = '#';
@@ -143,14 +143,14 @@ public class GamePlay : MonoBehaviour {
 					hints.Add(hint);
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '%') {
-					GameObject sprite = Instantiate(hard_block, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject sprite = Instantiate(hard_block, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					sprite.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 1);
 					_arrayOfShapes[i, j] = sprite;
 					playfield[i, j] = '%';
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '@') {
-					GameObject p = (Instantiate(player, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as Transform).gameObject;
-					GameObject e = Instantiate(empty, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject p = (Instantiate(player, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as Transform).gameObject;
+					GameObject e = Instantiate(empty, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					p.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					_arrayOfShapes[i, j] = e;
 					Moveable pl = new Moveable(p, i, j, MoveableType.PLAYER);
@@ -158,8 +158,8 @@ public class GamePlay : MonoBehaviour {
 					playfield[i, j] = '@';
 					RunBreathSequence(p.transform, 1, UnityEngine.Random.Range(1f,2f));
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '+') {
-					GameObject p = (Instantiate(player, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as Transform).gameObject;
-					GameObject t = Instantiate(target, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject p = (Instantiate(player, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as Transform).gameObject;
+					GameObject t = Instantiate(target, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					p.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					t.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					_arrayOfShapes[i, j] = t;
@@ -169,8 +169,8 @@ public class GamePlay : MonoBehaviour {
 					RunBreathSequence(p.transform, 1, UnityEngine.Random.Range(1f,2f));
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '$') {
-					GameObject s = Instantiate(subject, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
-					GameObject e = Instantiate(empty, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject s = Instantiate(subject, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
+					GameObject e = Instantiate(empty, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					s.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					_arrayOfShapes[i, j] = e;
 					// Boxes are also built with MoveableType.PLAYER; they are told apart only by
@@ -181,14 +181,14 @@ public class GamePlay : MonoBehaviour {
 					RunBreathSequence(s.transform, 1, UnityEngine.Random.Range(1f,2f));
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '.') {
-					GameObject t = Instantiate(target, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject t = Instantiate(target, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					t.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					_arrayOfShapes[i, j] = t;
 					playfield[i, j] = '.';
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '*') {
-					GameObject s = Instantiate(subject, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
-					GameObject t = Instantiate(target, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject s = Instantiate(subject, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
+					GameObject t = Instantiate(target, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					s.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					t.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 0);
 					_arrayOfShapes[i, j] = t;
@@ -199,7 +199,7 @@ public class GamePlay : MonoBehaviour {
 
 				} else {
 
-					GameObject e = Instantiate(empty, new Vector3(b+(float)i*coef, (float)1.49f+(float)j*coef, 0), transform.rotation) as GameObject;
+					GameObject e = Instantiate(empty, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
 					_arrayOfShapes[i, j] = e;
 					playfield[i, j] = ' ';
 				}
@@ -280,8 +280,8 @@ public class GamePlay : MonoBehaviour {
 	/// </summary>
 	private GameObject FindBlock(Vector2 pos, ref int x, ref int y) {
 		
-		x = (int)((pos.x + coef/2f - (float)_arrayOfShapes[0,0].transform.position.x)/coef);
-		y = (int)((pos.y + coef/2f - (float)_arrayOfShapes[0,0].transform.position.y)/coef);
+		x = (int)((pos.x + coef/2f - _arrayOfShapes[0,0].transform.position.x)/coef);
+		y = (int)((pos.y + coef/2f - _arrayOfShapes[0,0].transform.position.y)/coef);
 
 		return _arrayOfShapes[x,y];
 	}

@@ -64,7 +64,7 @@ public class StartScene : MonoBehaviour {
 				}
 				if (Global.getInstace.isMusicOn == true)
 				{
-        			GameObject go = GameObject.Find("MusicPicture") as GameObject;
+        			GameObject go = GameObject.Find("MusicPicture");
         			go.GetComponent<Renderer>().material.mainTexture = textureMusicOn;
 					AudioSource sound = GameObject.Find("Game Music").GetComponent<AudioSource>();
 					// Starts the music only if it is not already playing, so it does not restart.
@@ -75,7 +75,7 @@ public class StartScene : MonoBehaviour {
 				}
 				else
 				{
-        			GameObject go = GameObject.Find("MusicPicture") as GameObject;
+        			GameObject go = GameObject.Find("MusicPicture");
         			go.GetComponent<Renderer>().material.mainTexture = textureMusicOff;
 					GameObject.Find("Game Music").GetComponent<AudioSource>().Stop();
 				}
@@ -89,12 +89,12 @@ public class StartScene : MonoBehaviour {
 				Global.getInstace.isSoundOn =  !Global.getInstace.isSoundOn;
 				if (Global.getInstace.isSoundOn == true)
 				{
-        			GameObject go = GameObject.Find("SoundPicture") as GameObject;
+        			GameObject go = GameObject.Find("SoundPicture");
         			go.GetComponent<Renderer>().material.mainTexture = textureSoundOn;				
 				}
 				else
 				{
-        			GameObject go = GameObject.Find("SoundPicture") as GameObject;
+        			GameObject go = GameObject.Find("SoundPicture");
         			go.GetComponent<Renderer>().material.mainTexture = textureSoundOff;	
 				}
 				if (Global.getInstace.isSoundOn == true)
@@ -170,7 +170,7 @@ public class StartScene : MonoBehaviour {
 		}
 		if (Global.getInstace.isMusicOn == true)
 		{
-        	GameObject go = GameObject.Find("MusicPicture") as GameObject;
+        	GameObject go = GameObject.Find("MusicPicture");
         	go.GetComponent<Renderer>().material.mainTexture = textureMusicOn;
 			AudioSource sound = GameObject.Find("Game Music").GetComponent<AudioSource>();
 			if(sound.isPlaying == false)
@@ -180,7 +180,7 @@ public class StartScene : MonoBehaviour {
 		}
 		else
 		{
-        	GameObject go = GameObject.Find("MusicPicture") as GameObject;
+        	GameObject go = GameObject.Find("MusicPicture");
         	go.GetComponent<Renderer>().material.mainTexture = textureMusicOff;
 			GameObject.Find("Game Music").GetComponent<AudioSource>().Stop();
 		}
@@ -194,19 +194,19 @@ public class StartScene : MonoBehaviour {
 		}
 		if (Global.getInstace.isSoundOn == true)
 		{
-        	GameObject go = GameObject.Find("SoundPicture") as GameObject;
+        	GameObject go = GameObject.Find("SoundPicture");
         	go.GetComponent<Renderer>().material.mainTexture = textureSoundOn;				
 		}
 		else
 		{
-        	GameObject go = GameObject.Find("SoundPicture") as GameObject;
+        	GameObject go = GameObject.Find("SoundPicture");
         	go.GetComponent<Renderer>().material.mainTexture = textureSoundOff;	
 		}
         // Both objects must be active when Start runs, because GameObject.Find does not find
         // inactive objects.
-        GameObject backMoore = GameObject.Find("buttonMore") as GameObject;
+        GameObject backMoore = GameObject.Find("buttonMore");
         backMoore.SetActive(false);        
-        GameObject backRate = GameObject.Find("buttonRate") as GameObject;
+        GameObject backRate = GameObject.Find("buttonRate");
         backRate.SetActive(false);
 		Global.getInstace.isExit = false;
 		// The rate prompt is shown only if no "RateUs" key has been saved yet.

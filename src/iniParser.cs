@@ -22,7 +22,7 @@ public class iniParser
     load(file);
   }      
  
-  public bool DoesExist(IniFiles file)  { return File.Exists(Application.dataPath + "/" + file + ".ini") ? true : false; }
+  public bool DoesExist(IniFiles file)  { return File.Exists(Application.dataPath + "/" + file + ".ini"); }
  
   /// <summary>
   /// An existing key has its value replaced in place; a new key is added with an empty comment.
