@@ -135,9 +135,9 @@ public class GamePlay : MonoBehaviour {
 					playfield[i, j] = '#';
 
 				} else if(Levels.getInstace.levels_map[Global.getInstace.level][j][i] == '!') {
-					GameObject sprite2 = Instantiate(block, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
-					sprite2.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 1);
-					_arrayOfShapes[i, j] = sprite2;
+					GameObject sprite = Instantiate(block, new Vector3(b+i*coef, 1.49f+j*coef, 0), transform.rotation) as GameObject;
+					sprite.transform.DOScale(new Vector2(sprite_scale, sprite_scale), 1);
+					_arrayOfShapes[i, j] = sprite;
 					playfield[i, j] = '#';
 					Hint hint = new Hint(i, j);
 					hints.Add(hint);
@@ -214,8 +214,8 @@ public class GamePlay : MonoBehaviour {
 		txtMoves.transform.position = new Vector2( _arrayOfShapes[0, 0].transform.position.x - b, txtMoves.transform.position.y);
 		txtBestMoves.transform.position = new Vector2( _arrayOfShapes[0, 0].transform.position.x - b, txtBestMoves.transform.position.y);
 
-		TextMesh oj = (TextMesh) txtLevel.GetComponentInChildren(typeof(TextMesh));
-		oj.text+= (Global.getInstace.level+1).ToString();
+		TextMesh level_text = (TextMesh) txtLevel.GetComponentInChildren(typeof(TextMesh));
+		level_text.text+= (Global.getInstace.level+1).ToString();
 
 		// Requires at least one '@' or '+' in the map; with none, Players is empty and this
 		// throws.

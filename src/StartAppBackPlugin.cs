@@ -11,9 +11,7 @@ public class StartAppBackPlugin : MonoBehaviour {
 	void Update () {
 
 		if (Input.GetKeyUp(KeyCode.Escape)) {
-			bool flag = StartApp.StartAppWrapper.onBackPressed(gameObject.name);
-			
-			if (!flag){
+			if (!StartApp.StartAppWrapper.onBackPressed(gameObject.name)){
 				exit();
 			}
 		}

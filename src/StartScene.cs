@@ -204,8 +204,8 @@ public class StartScene : MonoBehaviour {
 		}
         // Both objects must be active when Start runs, because GameObject.Find does not find
         // inactive objects.
-        GameObject backMoore = GameObject.Find("buttonMore");
-        backMoore.SetActive(false);        
+        GameObject backMore = GameObject.Find("buttonMore");
+        backMore.SetActive(false);        
         GameObject backRate = GameObject.Find("buttonRate");
         backRate.SetActive(false);
 		Global.getInstace.isExit = false;
