@@ -179,7 +179,7 @@ public class Global
         // from 1 to 99. The Interstitial* fields act as cumulative thresholds. For example, Admob
         // 40, StartApp 30, ChartBoost 10 give ADMOB for 1 to 39, STARTAPP for 40 to 69, CHARTBOOST
         // for 70 to 79 and UNITY otherwise.
-        choose = UnityEngine.Random.Range(1, NUMBER_OF_LEVELS);
+        choose = UnityEngine.Random.Range(1, 100);
 
         if (choose < getInstace.InterstitialAdmob)
         {

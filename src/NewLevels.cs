@@ -31,7 +31,7 @@ public class NewLevels : MonoBehaviour {
 		var text = (TextMesh)obj.GetComponentInChildren(typeof(TextMesh));
 		// Shown number is page*25 plus the cell index plus one, so page 1, column 2, row 3 shows
 		// 25+17+1 = 43.
-		text.text = (Global.getInstace.LevelScreen*25+(j*5+i + 1)).ToString();		
+		text.text = (Global.getInstace.LevelScreen*Global.LEVELS_PER_SCREEN+(j*5+i + 1)).ToString();		
         obj.transform.DOScale(new Vector3(scale,scale,scale), 1f);
 		
 		// The prev and next buttons line up under the first and fifth columns.
@@ -52,7 +52,7 @@ public class NewLevels : MonoBehaviour {
 			{
 				// A cell is unlocked when its zero-based level index is below LastUnlockLevel, so
 				// LastUnlockLevel 1 unlocks only the first level.
-				if (Global.getInstace.LevelScreen*25+j*5+i < Global.getInstace.LastUnlockLevel)
+				if (Global.getInstace.LevelScreen*Global.LEVELS_PER_SCREEN+j*5+i < Global.getInstace.LastUnlockLevel)
 					InstantiateWithLevelNumber(oUnlock,i,j);
 				else
 					InstantiateWithLevelNumber(oLock,i,j);
